@@ -162,7 +162,7 @@ namespace SolvoRio.Online_Service.KnowledgeBase
             TxtType.Properties.DataSource = DBDataset_Type.Tables[KnowledgeBase_TableName.KnowledgeBase_Type];
             TxtType.Properties.ValueMember = "CODE";
             TxtType.Properties.DisplayMember = "DESCRIPTION";
-            TxtType.EditValue = "00";
+            if (EntryMode == "NEW") TxtType.EditValue = "00";
         }
 
         private void SetProgressEnabled(bool bEnabled)

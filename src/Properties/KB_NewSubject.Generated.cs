@@ -12,5 +12,14 @@ namespace SolvoRio.Online_Service.KnowledgeBase.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8737/")]
+        public string WebServiceUrl {
+            get {
+                return ((string)(this["WebServiceUrl"]));
+            }
+        }
     }
 }
