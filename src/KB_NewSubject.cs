@@ -153,7 +153,7 @@ namespace SolvoRio.Online_Service.KnowledgeBase
         private void SetLoadTypeProgress(bool bEnabled)
         {
             UpdateType_Progress.Visible = bEnabled;
-            btnOk.Enabled = !bEnabled;
+            btnOk.Enabled = !bEnabled && EntryMode != "VIEW";
             btnExit.Enabled = !bEnabled;
         }
 
@@ -170,7 +170,7 @@ namespace SolvoRio.Online_Service.KnowledgeBase
             panelProgress.Visible = bEnabled;
             panelProgress.Left = this.Width / 2 - panelProgress.Width / 2;
             panelProgress.Top = this.Height / 2 - panelProgress.Height / 2;
-            btnOk.Enabled = !bEnabled;
+            btnOk.Enabled = !bEnabled && EntryMode != "VIEW";
             btnExit.Enabled = !bEnabled;
             this.Cursor = bEnabled == true ? Cursors.WaitCursor : Cursors.Default;
         }
@@ -218,6 +218,7 @@ namespace SolvoRio.Online_Service.KnowledgeBase
                 dr["LAST_UPDATED"] = DateTime.Now;
                 DBDataset.Tables[TableName].Rows.Add(dr);
                 bOk = Upload.UploadRecord(DBDataset, "XML", ref sErrMsg, "", false);
+                if (!bOk) MessageBox.Show(sErrMsg, "Save Record", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return bOk;
@@ -229,6 +230,7 @@ namespace SolvoRio.Online_Service.KnowledgeBase
             string sLastUpdate = DateTime.Now.Month.ToString() + "/" + DateTime.Now.Day.ToString() + "/" + DateTime.Now.Year.ToString();
             string sSql = "UPDATE " + TableName + " SET SYSTEMID = '" + txtApplication.Text.Trim().Replace("'", "''") + "', KB_TYPE = '" + TxtType.EditValue.ToString().Trim().Replace("'", "''") + "', KB_SUBJECT = '" + txtSubject.Text.Trim().Replace("'", "''") + "', LAST_UPDATED = '" + sLastUpdate + "' WHERE KBID = " + drRecord["KBID"];
             bOk = Upload.ExecuteNonQuery(sSql, ref sErrMsg);
+            if (!bOk) MessageBox.Show(sErrMsg, "Save Record", MessageBoxButtons.OK, MessageBoxIcon.Error);
             return bOk;
         }
         private void UpdateInputField()

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -97,6 +98,15 @@ namespace KnowledgeBase.Tests
             ((Button)form.Controls[sButton]).PerformClick();
             PumpUntil(() => !IsBusy(form));
         }
+        // The worker's error box: waits for it, gives its caption and message, and closes it.
+        private static string CloseMessageBox()
+        {
+            Form box = null;
+            PumpUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is KB_NewSubject))) != null);
+            string sShown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            box.Invoke(new Action(box.Close));
+            return sShown;
+        }
         private static void PressEscape(KB_NewSubject form)
         {
             typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.Escape) });
@@ -191,12 +201,18 @@ namespace KnowledgeBase.Tests
         {
             KB_NewSubject form = Open(new KB_NewSubject(TypeSet()));
             Fill(form, "K1", "01", "Nobody listens");
-            Press(form, "btnOk");
+            ((Button)form.Controls["btnOk"]).PerformClick();
+            Assert.StartsWith("Save Record: Error: ConnectFailure", CloseMessageBox());
+            PumpUntil(() => !IsBusy(form));
             Assert.True(form.Visible);
+            form.Close();
 
             StartService();
             Query("DROP TABLE KnowledgeBase_Key");
-            Press(form, "btnOk");
+            form = Open(new KB_NewSubject("EDIT", TypeSet(), Record(1, "K1", "01", "Refused")));
+            ((Button)form.Controls["btnOk"]).PerformClick();
+            Assert.Contains("no such table", CloseMessageBox());
+            PumpUntil(() => !IsBusy(form));
             Assert.True(form.Visible);
             Assert.Equal(DialogResult.None, form.DialogResult);
             Assert.Single(Application.OpenForms);
@@ -217,6 +233,7 @@ namespace KnowledgeBase.Tests
             Application.DoEvents();
             Assert.True(form.Visible);
             tcpSilent.Stop();
+            CloseMessageBox();
             PumpUntil(() => !IsBusy(form));
 
             PressEscape(form);
