@@ -91,7 +91,6 @@ namespace SolvoRio.Online_Service.KnowledgeBase
             {
                 object[] oArgSet = { true };
                 string sAction = string.Format("{0}", e.Argument);
-                string sDelegateName = "";
                 switch (sAction.ToUpper())
                 {
                     case "TYPE":
