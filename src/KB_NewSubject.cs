@@ -217,7 +217,7 @@ namespace SolvoRio.Online_Service.KnowledgeBase
                 dr["LAST_UPDATED"] = DateTime.Now;
                 DBDataset.Tables[TableName].Rows.Add(dr);
                 bOk = Upload.UploadRecord(DBDataset, "XML", ref sErrMsg, "", false);
-                if (!bOk) MessageBox.Show(sErrMsg, "Save Record", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (!bOk) this.Invoke(new Action(() => MessageBox.Show(sErrMsg, "Save Record", MessageBoxButtons.OK, MessageBoxIcon.Error)));
             }
 
             return bOk;
@@ -229,7 +229,7 @@ namespace SolvoRio.Online_Service.KnowledgeBase
             string sLastUpdate = DateTime.Now.Month.ToString() + "/" + DateTime.Now.Day.ToString() + "/" + DateTime.Now.Year.ToString();
             string sSql = "UPDATE " + TableName + " SET SYSTEMID = '" + txtApplication.Text.Trim().Replace("'", "''") + "', KB_TYPE = '" + TxtType.EditValue.ToString().Trim().Replace("'", "''") + "', KB_SUBJECT = '" + txtSubject.Text.Trim().Replace("'", "''") + "', LAST_UPDATED = '" + sLastUpdate + "' WHERE KBID = " + drRecord["KBID"];
             bOk = Upload.ExecuteNonQuery(sSql, ref sErrMsg);
-            if (!bOk) MessageBox.Show(sErrMsg, "Save Record", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            if (!bOk) this.Invoke(new Action(() => MessageBox.Show(sErrMsg, "Save Record", MessageBoxButtons.OK, MessageBoxIcon.Error)));
             return bOk;
         }
         private void UpdateInputField()

@@ -98,13 +98,22 @@ namespace KnowledgeBase.Tests
             ((Button)form.Controls[sButton]).PerformClick();
             PumpUntil(() => !IsBusy(form));
         }
-        // The worker's error box: waits for it, gives its caption and message, and closes it.
+        // The dialog's error box, shown on this thread: a timer ticking in its loop reads its caption and message, and closes it.
         private static string CloseMessageBox()
         {
-            Form box = null;
-            PumpUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is KB_NewSubject))) != null);
-            string sShown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            box.Invoke(new Action(box.Close));
+            string sShown = null;
+            using (System.Windows.Forms.Timer tmClose = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                tmClose.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is KB_NewSubject) && f.Visible);
+                    if (box == null || sShown != null) return;
+                    sShown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.Close();
+                };
+                tmClose.Start();
+                PumpUntil(() => sShown != null);
+            }
             return sShown;
         }
         private static void PressEscape(KB_NewSubject form)
