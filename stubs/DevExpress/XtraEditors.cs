@@ -13,6 +13,13 @@ namespace DevExpress.XtraEditors
     #region " Controls "
     public class XtraForm : Form
     {
+        // Mono raises Load while the window is being made, before the form knows its own thread, so an Invoke
+        // from a worker that Load starts would run on that worker. A window made hidden first raises Load later.
+        protected override void SetVisibleCore(bool value)
+        {
+            if (value && !IsHandleCreated) CreateHandle();
+            base.SetVisibleCore(value);
+        }
     }
     public class LabelControl : Label
     {
